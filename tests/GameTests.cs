@@ -30,21 +30,12 @@ namespace bradeRel.Tests {
             List<string> menus = null;
             string caption = null;
             System.Drawing.Size size = System.Drawing.Size.Empty;
-            using (Timer look = new Timer { Interval = 200 }) {
-                look.Tick += (sender, e) => {
-                    Form started = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != form);
-                    if (started != null) {
-                        look.Stop();
-                        caption = started.Text;
-                        size = started.ClientSize;
-                        shown = started.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Name + ":" + c.Text).ToList();
-                        menus = started.MainMenuStrip.Items.Cast<ToolStripItem>().Select(item => item.Text).ToList();
-                        started.Close();
-                    }
-                };
-                look.Start();
-                typeof(Form1).Assembly.EntryPoint.Invoke(null, null);
-            }
+            OnNewWindow(() => typeof(Form1).Assembly.EntryPoint.Invoke(null, null), started => {
+                caption = started.Text;
+                size = started.ClientSize;
+                shown = started.Controls.Cast<Control>().Where(c => c.Visible).Select(c => c.Name + ":" + c.Text).ToList();
+                menus = started.MainMenuStrip.Items.Cast<ToolStripItem>().Select(item => item.Text).ToList();
+            });
 
             Assert.Equal("Slime Soccer", caption);
             // Any other size means the layout was scaled to another font; see src/fonts.conf.
@@ -269,20 +260,28 @@ namespace bradeRel.Tests {
             ToolStripMenuItem menuItem = (ToolStripMenuItem)Field(item);
             Assert.Equal(menu, menuItem.OwnerItem.Text);
             string shown = null;
-            using (Timer close = new Timer { Interval = 200 }) {
-                close.Tick += (sender, e) => {
-                    Form box = Application.OpenForms.Cast<Form>().FirstOrDefault(open => open != form);
-                    if (box != null) {
-                        close.Stop();
-                        shown = box.Text;
-                        box.Close();
-                    }
-                };
-                close.Start();
-                menuItem.PerformClick();
-            }
+            OnNewWindow(menuItem.PerformClick, box => shown = box.Text);
 
             Assert.Equal(caption, shown);
+        }
+
+        /// <summary>
+        /// Runs open with a timer going, which hands the first window other than the test's form to
+        /// look and then closes it, so that open's message loop ends.
+        /// </summary>
+        private void OnNewWindow(System.Action open, System.Action<Form> look) {
+            using (Timer timer = new Timer { Interval = 200 }) {
+                timer.Tick += (sender, e) => {
+                    Form window = Application.OpenForms.Cast<Form>().FirstOrDefault(other => other != form);
+                    if (window != null) {
+                        timer.Stop();
+                        look(window);
+                        window.Close();
+                    }
+                };
+                timer.Start();
+                open();
+            }
         }
 
         private object Field(string name) {
