@@ -383,9 +383,9 @@ namespace bradeRel {
         /// </summary>
         private void Form1_KeyDown(object sender, System.Windows.Forms.KeyEventArgs e) {
             if (e.KeyCode == System.Windows.Forms.Keys.W) {
-                // A jump starts only when the velocity is 0, which is the value left by landing on
-                // the grass.
-                if (RedJumpVel == 0) {
+                // A jump starts only from the grass. Landing leaves the velocity at 0, but so does
+                // the top of a jump, so the slime's bottom must also rest on the grass.
+                if (RedJumpVel == 0 && RedSlime.Bottom == Grass.Top) {
                     RedJumpVel = -10;
                 }
             } else if (e.KeyCode == System.Windows.Forms.Keys.A) {
@@ -395,7 +395,7 @@ namespace bradeRel {
             }
 
             if (e.KeyCode == System.Windows.Forms.Keys.Up) {
-                if (BlueJumpVel == 0) {
+                if (BlueJumpVel == 0 && BlueSlime.Bottom == Grass.Top) {
                     BlueJumpVel = -10;
                 }
             } else if (e.KeyCode == System.Windows.Forms.Keys.Left) {

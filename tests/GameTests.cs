@@ -108,7 +108,10 @@ namespace bradeRel.Tests {
             Press(jump);
             Tick(3);
             Press(jump);
-            int peak = ground;
+            Tick(7);
+            // The velocity is 0 at the top of the jump too, and a press there must not jump again.
+            Press(jump);
+            int peak = player.Top;
             for (int i = 0; i < 30; i++) {
                 Tick();
                 peak = System.Math.Min(peak, player.Top);
