@@ -613,8 +613,12 @@ namespace bradeRel {
                         // Entering the right net from its left side is a goal for red. The mirror
                         // case below is a goal for blue at the left net.
                         if (i == 1) {
-                            RedScore++;
-                            RedSlimeScore.Text = "Red Slime : " + RedScore;
+                            // A goal counts only in a match that is not yet won. On the title screen
+                            // or behind a winner banner the scores stay as they are.
+                            if (!Title.Visible && !Reset.Visible) {
+                                RedScore++;
+                                RedSlimeScore.Text = "Red Slime : " + RedScore;
+                            }
                             // These coordinates repeat the starting locations set in
                             // InitializeComponent. Keep both in step.
                             YellowBall.Left = 327;
@@ -628,8 +632,10 @@ namespace bradeRel {
                         }
                     } else if (rightOverlap <= topOverlap && rightOverlap <= bottomOverlap && rightOverlap <= leftOverlap) {
                         if (i == 0) {
-                            BlueScore++;
-                            BlueSlimeScore.Text = BlueScore + " : Blue Slime";
+                            if (!Title.Visible && !Reset.Visible) {
+                                BlueScore++;
+                                BlueSlimeScore.Text = BlueScore + " : Blue Slime";
+                            }
                             YellowBall.Left = 327;
                             YellowBall.Top = 90;
                             RedSlime.Left = 46;

@@ -178,6 +178,7 @@ namespace bradeRel.Tests {
 
         [Fact]
         public void GoalInTheRightNetScoresForRedAndRestartsFromKickOff() {
+            Click("TenGoals");
             Control("RedSlime").Left = 200;
             Control("BlueSlime").Left = 400;
 
@@ -194,6 +195,7 @@ namespace bradeRel.Tests {
 
         [Fact]
         public void LeftNetScoresForBlueAndANetsTopBouncesWithoutScoring() {
+            Click("TenGoals");
             Score(red: false);
             Assert.Equal("1 : Blue Slime", Control("BlueSlimeScore").Text);
             Assert.Equal("Red Slime : 0", Control("RedSlimeScore").Text);
