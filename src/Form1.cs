@@ -23,8 +23,8 @@ namespace bradeRel {
         private System.Windows.Forms.Label RedLabel;
         private System.Windows.Forms.Label Reset;
         private System.Windows.Forms.MenuStrip menuStrip1;
+        private System.Windows.Forms.ToolStripMenuItem helpToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem instructionsToolStripMenuItem;
-        private System.Windows.Forms.ToolStripMenuItem instructionsToolStripMenuItem1;
         private System.Windows.Forms.ToolStripMenuItem aboutToolStripMenuItem;
         private System.Windows.Forms.ToolStripMenuItem programmerToolStripMenuItem;
         private int RedJumpVel;
@@ -97,8 +97,8 @@ namespace bradeRel {
             RedLabel = new System.Windows.Forms.Label();
             Reset = new System.Windows.Forms.Label();
             menuStrip1 = new System.Windows.Forms.MenuStrip();
+            helpToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             instructionsToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
-            instructionsToolStripMenuItem1 = new System.Windows.Forms.ToolStripMenuItem();
             aboutToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             programmerToolStripMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             ((System.ComponentModel.ISupportInitialize)LeftNet).BeginInit();
@@ -292,7 +292,7 @@ namespace bradeRel {
             // menuStrip1
             // 
             menuStrip1.Items.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                instructionsToolStripMenuItem,
+                helpToolStripMenuItem,
                 aboutToolStripMenuItem});
             menuStrip1.Location = new System.Drawing.Point(0, 0);
             menuStrip1.Name = "menuStrip1";
@@ -300,20 +300,20 @@ namespace bradeRel {
             menuStrip1.TabIndex = 21;
             menuStrip1.Text = "menuStrip1";
             // 
+            // helpToolStripMenuItem
+            // 
+            helpToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
+                instructionsToolStripMenuItem});
+            helpToolStripMenuItem.Name = "helpToolStripMenuItem";
+            helpToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
+            helpToolStripMenuItem.Text = "Help";
+            // 
             // instructionsToolStripMenuItem
             // 
-            instructionsToolStripMenuItem.DropDownItems.AddRange(new System.Windows.Forms.ToolStripItem[] {
-                instructionsToolStripMenuItem1});
             instructionsToolStripMenuItem.Name = "instructionsToolStripMenuItem";
-            instructionsToolStripMenuItem.Size = new System.Drawing.Size(44, 20);
-            instructionsToolStripMenuItem.Text = "Help";
-            // 
-            // instructionsToolStripMenuItem1
-            // 
-            instructionsToolStripMenuItem1.Name = "instructionsToolStripMenuItem1";
-            instructionsToolStripMenuItem1.Size = new System.Drawing.Size(136, 22);
-            instructionsToolStripMenuItem1.Text = "Instructions";
-            instructionsToolStripMenuItem1.Click += new System.EventHandler(instructionsToolStripMenuItem1_Click);
+            instructionsToolStripMenuItem.Size = new System.Drawing.Size(136, 22);
+            instructionsToolStripMenuItem.Text = "Instructions";
+            instructionsToolStripMenuItem.Click += new System.EventHandler(instructionsToolStripMenuItem_Click);
             // 
             // aboutToolStripMenuItem
             // 
@@ -765,7 +765,7 @@ namespace bradeRel {
             TenGoalsPlay = false;
         }
 
-        private void instructionsToolStripMenuItem1_Click(object sender, System.EventArgs e) {
+        private void instructionsToolStripMenuItem_Click(object sender, System.EventArgs e) {
             System.Windows.Forms.MessageBox.Show("RedSlime Controls: WAD.     BlueSlime Controls: Arrow Keys.                     To win the game you must score on the opposing net.                               To lose the game is to get scored on your net.", "Instructions", System.Windows.Forms.MessageBoxButtons.OK, System.Windows.Forms.MessageBoxIcon.Asterisk);
         }
 

@@ -259,7 +259,7 @@ namespace bradeRel.Tests {
         }
 
         [Theory]
-        [InlineData("instructionsToolStripMenuItem1", "Help", "Instructions")]
+        [InlineData("instructionsToolStripMenuItem", "Help", "Instructions")]
         [InlineData("programmerToolStripMenuItem", "About", "About")]
         public void MenuItemShowsItsMessageBox(string item, string menu, string caption) {
             ToolStripMenuItem menuItem = (ToolStripMenuItem)Field(item);
