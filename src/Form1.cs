@@ -13,7 +13,7 @@ namespace bradeRel {
         /// The play area's bottom edge (323) equals Grass.Top. The ball's floor bounce depends on
         /// that.
         /// </summary>
-        private System.Windows.Forms.Label Bounds;
+        private System.Windows.Forms.Label PlayArea;
         private System.Windows.Forms.PictureBox Title;
         private System.Windows.Forms.Label OneGoal;
         private System.Windows.Forms.Label TenGoals;
@@ -73,7 +73,7 @@ namespace bradeRel {
 
         /// <summary>
         /// Controls added earlier are drawn on top. The scores and menu sit above the winner
-        /// banners, the title covers the play field, and Bounds is at the back.
+        /// banners, the title covers the play field, and PlayArea is at the back.
         /// </summary>
         private void InitializeComponent() {
             components = new System.ComponentModel.Container();
@@ -85,7 +85,7 @@ namespace bradeRel {
             RedSlime = new System.Windows.Forms.Label();
             BlueSlime = new System.Windows.Forms.Label();
             YellowBall = new System.Windows.Forms.Label();
-            Bounds = new System.Windows.Forms.Label();
+            PlayArea = new System.Windows.Forms.Label();
             LeftNet = new System.Windows.Forms.PictureBox();
             RightNet = new System.Windows.Forms.PictureBox();
             Title = new System.Windows.Forms.PictureBox();
@@ -166,13 +166,13 @@ namespace bradeRel {
             YellowBall.Visible = false;
             YellowBall.Paint += new System.Windows.Forms.PaintEventHandler(YellowBall_Paint);
             // 
-            // Bounds
+            // PlayArea
             // 
-            Bounds.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            Bounds.Location = new System.Drawing.Point(0, 0);
-            Bounds.Name = "Bounds";
-            Bounds.Size = new System.Drawing.Size(683, 323);
-            Bounds.TabIndex = 11;
+            PlayArea.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            PlayArea.Location = new System.Drawing.Point(0, 0);
+            PlayArea.Name = "PlayArea";
+            PlayArea.Size = new System.Drawing.Size(683, 323);
+            PlayArea.TabIndex = 11;
             // 
             // LeftNet
             // 
@@ -353,7 +353,7 @@ namespace bradeRel {
             this.Controls.Add(RedSlime);
             this.Controls.Add(Grass);
             this.Controls.Add(YellowBall);
-            this.Controls.Add(Bounds);
+            this.Controls.Add(PlayArea);
             this.Icon = (System.Drawing.Icon)resources.GetObject("$this.Icon");
             this.MainMenuStrip = menuStrip1;
             this.Name = "Form1";
@@ -578,16 +578,16 @@ namespace bradeRel {
         }
 
         private void YellowBallBoundaries() {
-            if (YellowBall.Right >= Bounds.Right) {
+            if (YellowBall.Right >= PlayArea.Right) {
                 YellowBallSpeedX *= -1;
-            } else if (YellowBall.Left <= Bounds.Left) {
+            } else if (YellowBall.Left <= PlayArea.Left) {
                 YellowBallSpeedX *= -1;
-            } else if (YellowBall.Top < Bounds.Top) {
+            } else if (YellowBall.Top < PlayArea.Top) {
                 // The ball is clamped back inside so the flipped speed isn't flipped again on the
                 // next tick while it is still above the edge.
-                YellowBall.Top = Bounds.Top;
+                YellowBall.Top = PlayArea.Top;
                 YellowBallSpeedY *= -1;
-            } else if (YellowBall.Bottom >= Bounds.Bottom) {
+            } else if (YellowBall.Bottom >= PlayArea.Bottom) {
                 YellowBallSpeedY *= -1;
                 // The ball is placed on the grass so it starts the next tick above the floor.
                 YellowBall.Top = Grass.Top - YellowBall.Height;
